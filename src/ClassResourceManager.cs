@@ -170,11 +170,11 @@ namespace PelneFen
                 // was passed to the constructor. If it is missing, no shortcuts are loaded.
                 if (!File.Exists(Path.GetDirectoryName(
                     Assembly.GetExecutingAssembly().Location)
-                    + @"\XML\KeyCommands.xml"))
+                    + @"/XML/KeyCommands.xml"))
                     return;
                 objXMLDocument.Load(Path.GetDirectoryName(
                     Assembly.GetExecutingAssembly().Location)
-                    + @"\XML\KeyCommands.xml");
+                    + @"/XML/KeyCommands.xml");
                 objXMLNodeList =
                     objXMLDocument.GetElementsByTagName("Commands");
                 // Only the first Commands element is read. If there is none, this is null, the
