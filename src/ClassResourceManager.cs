@@ -266,6 +266,8 @@ namespace PelneFen
             }
             catch(Exception _exc)
             {
+                m_objLogFile.Error("ClassResourceManager->ReadKeyCommnads::Exception Message::" + _exc.Message);
+                m_objLogFile.Error("ClassResourceManager->ReadKeyCommnads::Stack Trace::" + _exc.StackTrace);
             }
         }
         #endregion
