@@ -141,10 +141,10 @@ namespace PelneFen
                     p_strName = p_strName.Replace(")", "");
 
                 }//if
-                CultureInfo p_objCultureInfo = new CultureInfo(p_strSelectedLanguage);
+                CultureInfo objCultureInfo = new CultureInfo(p_strSelectedLanguage);
                 // Returns null when no resource of that name exists in the culture or any of its
                 // fallbacks.
-                return p_objResourceManager.GetString(p_strName, p_objCultureInfo);
+                return p_objResourceManager.GetString(p_strName, objCultureInfo);
             }
             catch (Exception _exc)
             {
