@@ -258,7 +258,7 @@ namespace PelneFen
                             .ContainsKey(iKeyCode))
                             m_dictShortcutKeys.Add(iKeyCode, name);
                     }
-                    catch(Exception _excppp)
+                    catch(Exception _exc)
                     {
 
                     }
