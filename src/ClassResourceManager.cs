@@ -55,7 +55,7 @@ namespace PelneFen
                 // The shortcuts are read only after the resource manager is created, so a failure
                 // here leaves both unset.
                 p_objResourceManager = new ResourceManager("MailExaminer.MailExaminer", Assembly.GetExecutingAssembly());
-                this.ReadKeyCommnads();
+                this.ReadKeyCommands();
             }
             catch (Exception _exc)
             {
@@ -82,7 +82,7 @@ namespace PelneFen
             try
             {
                 p_objResourceManager = new ResourceManager("MailExaminer.MailExaminer", p_objExecutingAssembly);
-                this.ReadKeyCommnads();
+                this.ReadKeyCommands();
             }
             catch (Exception _exc)
             {
@@ -110,7 +110,7 @@ namespace PelneFen
             {
                 // The name must be the resource base name, without culture or extension.
                 p_objResourceManager = new ResourceManager(p_strFullyQualiFiedNameSpace, p_objExecutingAssembly);
-                this.ReadKeyCommnads();
+                this.ReadKeyCommands();
             }
             catch (Exception _exc)
             {
@@ -157,7 +157,7 @@ namespace PelneFen
         /// <summary>
         /// Reads shortcut key commands from XML.
         /// </summary>
-        internal void ReadKeyCommnads()
+        internal void ReadKeyCommands()
         {
             XmlDocument objXMLDocument = new XmlDocument();
             // With no resolver, DTDs and external entities referenced by the file are not fetched.
@@ -266,8 +266,8 @@ namespace PelneFen
             }
             catch(Exception _exc)
             {
-                m_objLogFile.Error("ClassResourceManager->ReadKeyCommnads::Exception Message::" + _exc.Message);
-                m_objLogFile.Error("ClassResourceManager->ReadKeyCommnads::Stack Trace::" + _exc.StackTrace);
+                m_objLogFile.Error("ClassResourceManager->ReadKeyCommands::Exception Message::" + _exc.Message);
+                m_objLogFile.Error("ClassResourceManager->ReadKeyCommands::Stack Trace::" + _exc.StackTrace);
             }
         }
         #endregion
